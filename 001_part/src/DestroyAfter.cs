@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class DestroyAfter : MonoBehaviour
 {
+    public float destroyAfter;
+
     public DestroyAfter()
     {
         destroyAfter = 15f;

@@ -281,7 +281,7 @@ public class GameController : MonoBehaviour
 		
 		if((GameObject.Find("EnemyPack13") != null) && (GameObject.Find("EnemyPack13").GetComponentsInChildren(typeof(CapsuleCollider)).Length== 0)  && !isMovingEnemy[12]  )
 		{
-			print("Point 11:");
+			print("Point 13:");
 			
 			fireButton.SetActive(false);
 			isMovingEnemy[12] = true;
@@ -293,7 +293,7 @@ public class GameController : MonoBehaviour
 		
 		if((GameObject.Find("EnemyPack14") != null) && (GameObject.Find("EnemyPack14").GetComponentsInChildren(typeof(CapsuleCollider)).Length == 0)  && !isMovingEnemy[13]  )
 		{
-			print("Point 13:");
+			print("Point 14:");
 			fireButton.SetActive(false);
 			isMovingEnemy[13] = true;
 			PlayerAutoMove.isPlayerMoveActive = true;
@@ -304,7 +304,7 @@ public class GameController : MonoBehaviour
 		
 		if((GameObject.Find("EnemyPack15") != null) && (GameObject.Find("EnemyPack15").GetComponentsInChildren(typeof(CapsuleCollider)).Length== 0)  && !isMovingEnemy[14]  )
 		{
-			print("Point 14:");
+			print("Point 15:");
 			
 			fireButton.SetActive(false);
 			isMovingEnemy[14] = true;
