@@ -47,7 +47,7 @@ static class Host
     {
         Engine.Output.Clear();
         foreach (var command in commands) Program.Run(command);
-        return Engine.Output;
+        return Engine.Output.ToList();
     }
 
     /// <summary>Taps the fire button n times, a fire interval apart.</summary>
