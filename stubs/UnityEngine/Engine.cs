@@ -115,7 +115,6 @@ namespace UnityEngine
 
         internal static void Kill(Object target)
         {
-            if (target is Component c) { c.gameObject.components.Remove(c); c.destroyed = true; return; }
             var o = (GameObject)target;
             o.transform.parent = null;
             foreach (var g in o.Tree().ToArray())

@@ -18,7 +18,7 @@ namespace UnityEngine
         /// <summary>Removes the object (a GameObject with its children) at the end of the frame that is due.</summary>
         public static void Destroy(Object obj, float t = 0) => Engine.destroys.Add((obj, Time.time + t));
 
-        public static void DontDestroyOnLoad(Object target) => ((target as Component)?.gameObject ?? (GameObject)target).keep = true;
+        public static void DontDestroyOnLoad(Object target) => ((GameObject)target).keep = true;
     }
 
     public class GameObject : Object
