@@ -77,6 +77,8 @@ public class GameController : MonoBehaviour
 		
 		
 		isPause = false;
+		isHealthFallStart = false;
+		isHealthEnd = false;
 		ShowAds = false;
 		startTime = 10f;
 		// The foreground texture's pixel width is recorded before any drawing.
@@ -330,8 +332,7 @@ public class GameController : MonoBehaviour
 		// that jumps past that band skips the cue.
 		if(maxHealth > 80 && maxHealth <= 82 && !isHealthFallStart)
 		{
-			// These latches are static, so they keep their values across LoadLevel along with
-			// maxHealth.
+			// Start clears these latches, so each run plays each cue once.
 			isHealthFallStart = true;
 			GetComponent<AudioSource>().PlayOneShot(breath1Sound, 5);
 		}
@@ -419,6 +420,7 @@ public class GameController : MonoBehaviour
 			    Application.LoadLevel(Application.loadedLevel);
 			
 				maxHealth = 100;
+				NUMBER_OF_ENEMY_KILL =0;
 				AdsManager.HideBannerTC();
 				ShowAds = false;
 			}

@@ -85,7 +85,8 @@ public class MapAnimate : MonoBehaviour {
 		// 100 px. The background is 0.15 of the width.
 		GUI.DrawTexture (new Rect ((Screen.width*0.807f), (Screen.height*0.046f), (Screen.width*xpPoint),( Screen.height*0.025f)),xpFGTexture);
 		
-		if (Input.touchCount > 0) {
+		// Read in the Repaint pass alone, which comes once per frame, so each drag is added once.
+		if (Input.touchCount > 0 && Event.current.type == EventType.Repaint) {
 			Touch touch = Input.touches[0];
 			if (touch.phase == TouchPhase.Moved) {
 				print("xPos"+xPos+"yPos"+yPos);

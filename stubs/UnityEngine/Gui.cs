@@ -38,6 +38,15 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode k) => k == key;
     }
 
+    public enum EventType { Repaint }
+
+    /// <summary>The event that OnGUI handles: here the one pass a frame, its repaint.</summary>
+    public class Event
+    {
+        public static readonly Event current = new Event();
+        public EventType type;
+    }
+
     public class Texture : Object
     {
         public int width;
