@@ -36,7 +36,6 @@ static class Host
         PlayerPrefs.SetString("SoundStatus", "ON");
         GameController.maxHealth = 100;
         GameController.NUMBER_OF_ENEMY_KILL = 0;
-        GameController.isHealthFallStart = GameController.isHealthEnd = false;
         menu.isQuit = false;
         Engine.Output.Clear();
         Engine.Load(scene);
