@@ -1,13 +1,8 @@
 using UnityEngine;
 
-public partial class DestroyAfter : MonoBehaviour
+public class DestroyAfter : MonoBehaviour
 {
-    public float destroyAfter;
-
-    public DestroyAfter()
-    {
-        destroyAfter = 15f;
-    }
+    public float destroyAfter = 15f;
 
     private void Start()
     {

@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class DetachChildrenAndDestroy : MonoBehaviour
 {
-    public DetachChildrenAndDestroy()
-    {
-    }
-
     private void Start()
     {
         if (transform.parent == null)
@@ -18,15 +14,15 @@ public class DetachChildrenAndDestroy : MonoBehaviour
         {
             // Copy the children first, because reparenting while enumerating the transform changes
             // its child list.
-            var list = new List<Transform>();
-            foreach (Transform item in transform)
+            var children = new List<Transform>();
+            foreach (Transform child in transform)
             {
-                list.Add(item);
+                children.Add(child);
             }
 
-            foreach (var item2 in list)
+            foreach (var child in children)
             {
-                item2.parent = transform.parent;
+                child.parent = transform.parent;
             }
         }
 
