@@ -41,8 +41,4 @@ public class AnimatedSplash: MonoBehaviour
         GUI.EndGroup();
         GUI.EndGroup();
     }
-
-    public virtual void  Main (){}
-
-    	
 }

@@ -83,6 +83,4 @@ public class FireButton: MonoBehaviour{
 			GUI.DrawTexture(new Rect(SW - SH*0.237f, SH*0.7f, SH*0.216f, SH*0.216f), FireTexture);	
 		}	
 	}
-
-	public virtual void  Main (){}
 }

@@ -159,7 +159,4 @@ public class ZombiesAI: MonoBehaviour
     {
         GetComponent<AudioSource>().PlayOneShot(zombieFootStep,5);
     }
-
-    public virtual void  Main (){
-    }
 }

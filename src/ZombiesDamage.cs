@@ -84,7 +84,4 @@ public class ZombiesDamage : MonoBehaviour {
         audioSource.Play ();
         Destroy (audioPlayObject , clip.length);
     }
-
-    public virtual void  Main (){
-    }
 }
