@@ -22,14 +22,11 @@ public class FireButton: MonoBehaviour{
 		rectFire = new Rect(SW - SH*0.237f, SH - SH*0.9f, SH*0.216f, SH*0.216f);
 
 		// On a 1000-pixel-wide screen, this puts the inset at x 800 with a 100-by-100 size.
-		float guiAdd = Screen.width * 0.8f ;
 		Rect inset = GetComponent<GUITexture>().pixelInset;
-		inset.x = guiAdd;
-		guiAdd = Screen.height*0.1f;
-		inset.y = guiAdd;
-		guiAdd = Screen.width*0.1f;
-		inset.width = guiAdd;
-		inset.height = guiAdd;
+		inset.x = Screen.width * 0.8f;
+		inset.y = Screen.height*0.1f;
+		inset.width = Screen.width*0.1f;
+		inset.height = Screen.width*0.1f;
 		GetComponent<GUITexture>().pixelInset = inset;
 	}
 	

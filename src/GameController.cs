@@ -48,7 +48,7 @@ public class GameController : MonoBehaviour
 	
 	public float clockFGMaxWidth;
 	public float currentHealth;
-	private object startTime;
+	private float startTime;
 	private int btnHealthX;
 	private int btnHealthY;
 	private int btnHealthWidth;

@@ -60,7 +60,7 @@ public class MapAnimate : MonoBehaviour {
 			// Find is called twice. The null check stops the second call from being dereferenced
 			// when no object has that name.
 			if(GameObject.Find("Audio Camera")!=null)
-				Destroy(GameObject.Find("Audio Camera").gameObject);
+				Destroy(GameObject.Find("Audio Camera"));
 			
 			Invoke("MapScriptDisable",2);
 			Application.LoadLevel(3);
@@ -76,7 +76,7 @@ public class MapAnimate : MonoBehaviour {
 
 		if (GUI.Button (new Rect ((Screen.width*0.01f), (Screen.height*0.035f), (Screen.width * 0.1f), (Screen.height*0.1f)),backTexture ,guiSkin.customStyles [0])) {
 			if(GameObject.Find("Audio Camera")!=null)
-				Destroy(GameObject.Find("Audio Camera").gameObject);
+				Destroy(GameObject.Find("Audio Camera"));
 			Application.LoadLevel(1);
 		}
 		GUI.Label(new Rect((Screen.width*0.75f), (Screen.height*0.04f), (Screen.width*1), (Screen.height*1)), "XP", guiSkin.customStyles[3]);

@@ -59,7 +59,7 @@ public class ZombiesAI: MonoBehaviour
             if (PlayerAutoMove.isRotationComplete)
             {
                 // The zombie walks only while neither "hit1" nor "fallBack" is playing.
-                if(!model.transform.GetComponent<Animation>().IsPlaying(("hit1")) && !model.transform.GetComponent<Animation>().IsPlaying(("fallBack")))
+                if(!model.GetComponent<Animation>().IsPlaying("hit1") && !model.GetComponent<Animation>().IsPlaying("fallBack"))
                 {
                     //zombie walk forwards
                     isZombieHitPlayer = false;
@@ -70,7 +70,7 @@ public class ZombiesAI: MonoBehaviour
                     // Moves along local forward at localSpeed units per second, so 9 gives 9 units
                     // per second.
                     Vector3 velocity=_me.TransformDirection(0,0,localSpeed);
-                    GetComponent<Rigidbody>().MovePosition(new Vector3(GetComponent<Rigidbody>().position.x,GetComponent<Rigidbody>().position.y,GetComponent<Rigidbody>().position.z)+velocity*Time.deltaTime);
+                    GetComponent<Rigidbody>().MovePosition(GetComponent<Rigidbody>().position+velocity*Time.deltaTime);
 
                     model.GetComponent<Animation>().Play(moveAnim.name);
 
@@ -114,7 +114,7 @@ public class ZombiesAI: MonoBehaviour
         isZombieRun = false;
 
         Vector3 zombieHit=Camera.main.transform.position-transform.position;
-        RaycastHit hit=new RaycastHit();
+        RaycastHit hit;
         // The upper bound is exclusive, giving 0 to 4, so a hit lands on 1 in 5 frames where the
         // ray connects.
         int newrand=Random.Range(0, 5);

@@ -44,7 +44,7 @@ public class ZombiesDamage : MonoBehaviour {
             model.GetComponent<Animation>()["attack1"].layer=1;
             model.GetComponent<Animation>()["walk"].layer=1;
         }
-        model.GetComponent<Animation>().Play((DieAnim.name));
+        model.GetComponent<Animation>().Play(DieAnim.name);
 
         	// The delay lets the die clip play before the object is removed and the kill is
         	// counted.

@@ -85,12 +85,12 @@ public class menu : MonoBehaviour {
 		// The music object follows the saved flag every frame. A toggle in OnGUI takes effect on
 		// the next Update.
 		if (PlayerPrefs.GetString ("MusicOn") == "True") {
-			MenuAudio.gameObject.SetActive(true);
+			MenuAudio.SetActive(true);
 		}
 
 		if(PlayerPrefs.GetString("MusicOn") == "False")
 		{
-			MenuAudio.gameObject.SetActive(false);
+			MenuAudio.SetActive(false);
 		}
 	}
 	public void OnGUI(){
