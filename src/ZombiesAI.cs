@@ -20,7 +20,7 @@ public class ZombiesAI: MonoBehaviour
 
     public Transform model;
     Transform _me;
-    float tempspeed;
+    float startSpeed;
     public int localSpeed = 9;
 
     bool isZombieHit;
@@ -33,7 +33,7 @@ public class ZombiesAI: MonoBehaviour
     public virtual void  Start ()
     {
         player = GameObject.Find("Player").transform;
-        tempspeed = localSpeed;
+        startSpeed = localSpeed;
         if (!_me)
             _me = transform;
 
@@ -85,7 +85,7 @@ public class ZombiesAI: MonoBehaviour
 
                 if (Vector3.Distance(_me.position, player.position) <= attackDist)
                 {
-                    // tempspeed keeps the starting speed, so the else branch restores it when the
+                    // startSpeed keeps the starting speed, so the else branch restores it when the
                     // player leaves range.
                     localSpeed = 0;
                     Attack();
@@ -96,7 +96,7 @@ public class ZombiesAI: MonoBehaviour
                     // Layer -1 lets the move clip override the attack clip.
                     model.GetComponent<Animation>()[attackAnim.name].layer=-1;
 
-					localSpeed = (int)tempspeed;//zombie run to move 
+					localSpeed = (int)startSpeed;//zombie run to move 
                 }
             }
         }
