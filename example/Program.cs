@@ -3,8 +3,8 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
-/// The start: does the engine's part. Loads a scene (default 0), then reads typed commands and prints
-/// the engine's output of their frames, until the end of input or Application.Quit.
+/// A console host that does the engine's part. Loads a scene (default 0), then reads typed commands
+/// and prints the engine's output of their frames, until the end of input or Application.Quit.
 /// </summary>
 public static class Program
 {

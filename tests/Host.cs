@@ -8,7 +8,7 @@ using Xunit;
 // The engine stand-in is one static world: tests take turns.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Runs the example's scenes with typed commands, as a person at the start would.</summary>
+/// <summary>Runs the example's scenes with typed commands, as a person at the console would.</summary>
 static class Host
 {
     static Host() => Environment.SetEnvironmentVariable("PLAYERPREFS", Path.GetTempFileName());
